@@ -1,0 +1,11 @@
+namespace IS.GTNExpert.Platform.Core.Data.Enum
+{
+    /// <summary>
+    /// Направление сортировки.
+    /// </summary>
+    public enum OrderType
+    {
+        ASC,
+        DESC
+    }
+}

@@ -1,0 +1,9 @@
+namespace IS.GTNExpert.Platform.Core.Data
+{
+    /// <summary>
+    /// Права пользователя.
+    /// </summary>
+    public class UserRights
+    {
+    }
+}

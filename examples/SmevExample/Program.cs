@@ -19,7 +19,7 @@ UnitOfWork Open() => new UnitOfWork("Data Source=" + path + ";Pooling=False");
 
 var person = new Person { InitialsName = "Петров П.П." };
 var epguQuestion = new SMEVQuestion { SMEVIdentifire = "epgu-1", Inspector_Id = 1 };
-var textQuestion = new SMEVQuestion { SMEVIdentifire = "text-1", ResultText = "Сообщение отклонено" };
+var textQuestion = new SMEVQuestion { SMEVIdentifire = "text-1" };
 var fnsQuestion = new SMEVQuestion { SMEVIdentifire = "egrul-1", Inspector_Id = 1, PguId = 5001 };
 var query = new QueryCarByOwner { QueryDate = DateTime.Now.AddDays(-1) };
 using (var uow = Open())

@@ -88,11 +88,14 @@ namespace IS.GTNExpert.BLL.SMEV.Tests
                 new EgrulRequestBLL(null, uow).SetFNS(question);
             }
 
+            var registrationSaved = Read<EPGUCarRegistrationStatement>(registration.Id);
+            var checkupSaved = Read<EPGUCarCheckupStatement>(checkup.Id);
+            var attractionSaved = Read<EPGUAttractionStatement>(attraction.Id);
             var statements = new (long PguId, string Result, int? Code)[]
             {
-                (1, Read<EPGUCarRegistrationStatement>(registration.Id).RequestResultFNS, Read<EPGUCarRegistrationStatement>(registration.Id).RequestStatusCodeFNS),
-                (2, Read<EPGUCarCheckupStatement>(checkup.Id).RequestResultFNS, Read<EPGUCarCheckupStatement>(checkup.Id).RequestStatusCodeFNS),
-                (11, Read<EPGUAttractionStatement>(attraction.Id).RequestResultFNS, Read<EPGUAttractionStatement>(attraction.Id).RequestStatusCodeFNS)
+                (1, registrationSaved.RequestResultFNS, registrationSaved.RequestStatusCodeFNS),
+                (2, checkupSaved.RequestResultFNS, checkupSaved.RequestStatusCodeFNS),
+                (11, attractionSaved.RequestResultFNS, attractionSaved.RequestStatusCodeFNS)
             };
             foreach (var statement in statements)
             {

@@ -21,7 +21,7 @@ namespace IS.GTNExpert.Platform.BLL
 
         #endregion
 
-        #region Protected
+        #region Methods
 
         protected DAOFactory GetDAOFactory()
         {

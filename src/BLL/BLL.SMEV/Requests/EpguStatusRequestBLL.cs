@@ -83,8 +83,8 @@ namespace IS.GTNExpert.BLL.SMEV.Requests
                 }
                 else
                 {
-                    var eAccTextMsgDAO = new EPGUTextMessageDAO(uow);
-                    var epguTextMessage = eAccTextMsgDAO.GetBySmevQuestionId(smevQuestion.Id);
+                    var epguTextMessageDAO = new EPGUTextMessageDAO(uow);
+                    var epguTextMessage = epguTextMessageDAO.GetBySmevQuestionId(smevQuestion.Id);
                     if (epguTextMessage != null)
                     {
                         if (isOkResult)

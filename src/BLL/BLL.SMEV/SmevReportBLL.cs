@@ -101,14 +101,14 @@ namespace IS.GTNExpert.BLL.SMEV
         {
             try
             {
-                var recordsRequestArray = GetListForXmlReport(beginDate, endDate);
+                var recordsRequestList = GetListForXmlReport(beginDate, endDate);
 
                 var smevReportXml = new Records
                 {
                     InfoSystem = GtnSystemName,
                     StartDate = string.Format("{0:dd.MM.yyyy}", beginDate),
                     EndDate = string.Format("{0:dd.MM.yyyy}", endDate),
-                    Request = recordsRequestArray.ToArray()
+                    Request = recordsRequestList.ToArray()
                 };
 
                 return SerializeHelper.Serialize(smevReportXml);
